@@ -133,6 +133,7 @@ public static partial class Program
 		Wire(Make(menu, "Sounds", typeof(Button)), manager.Sfx);
 
 		var player = Tagged(Make(null, "Player", typeof(Animator), typeof(PlayerMovement), typeof(Rigidbody), typeof(MeshRenderer), typeof(BoxCollider), typeof(TexAnimHandler)), "Player");
+		player.transform.position = new Vector3(-1.1f, 0, 2);
 		player.GetComponent<Animator>().enabled = false;
 		player.GetComponent<PlayerMovement>().enabled = false;
 		var skins = player.GetComponent<TexAnimHandler>();
@@ -161,7 +162,7 @@ public static partial class Program
 		Off(Make(stuff, "GravityUp", typeof(DisableAtStart)));
 		Off(Make(stuff, "GravityDown", typeof(DisableAtStart)));
 		var finish = Off(Make(stuff, "FinishLine", typeof(BoxCollider)));
-		finish.transform.position = new Vector3(20, 0, 0);
+		finish.transform.position = new Vector3(6, 0, 2);
 		Make(finish, "Distance", typeof(Image), typeof(FinishDist));
 
 		var gui = Make(null, "GUI Settings");

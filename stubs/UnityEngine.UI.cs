@@ -9,7 +9,7 @@ namespace UnityEngine.UI
 	{
 		public string text = "";
 
-		internal override string Describe() { return "text \"" + text + "\""; }
+		internal override string Describe() { return "text \"" + text.Replace("\n", "\\n") + "\""; }
 	}
 
 	public class Image : Behaviour

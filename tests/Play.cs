@@ -22,6 +22,14 @@ public static class Play
 
 	public static string Run(params string[] lines) { return Run(0, lines); }
 
-	/// <summary>The last line the output gives for an object shown, or the last prefs line.</summary>
-	public static string Last(string output, string start) { return output.Split('\n').Last(l => l.StartsWith(start)); }
+	/// <summary>An endless run started from the menu, then these lines.</summary>
+	public static string Endless(params string[] lines) { return Run(new[] { "press \"Main Menu\"" }.Concat(lines).ToArray()); }
+
+	/// <summary>The lines of the output that start so: an object shown ("Player:") or the PlayerPrefs ("prefs:").</summary>
+	public static string[] All(string output, string start) { return output.Split('\n').Where(l => l.StartsWith(start)).ToArray(); }
+
+	public static string Last(string output, string start) { return All(output, start).Last(); }
+
+	/// <summary>How many times a clip was played in one shown audio line.</summary>
+	public static int Played(string line, string clip) { return line.Substring(line.IndexOf("played [")).Split('[', ']')[1].Split(", ").Count(c => c == clip); }
 }

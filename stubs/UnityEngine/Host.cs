@@ -38,7 +38,7 @@ namespace UnityEngine
 			resources[name] = asset;
 		}
 
-		/// <summary>Destroys every object not kept, builds the scene, then runs Awake and OnEnable in creation order.</summary>
+		/// <summary>Destroys every object not kept, builds the scene, then runs Awake and OnEnable in creation order, then Start.</summary>
 		public static void Load(int index)
 		{
 			foreach (var root in roots.Where(r => !r.kept).ToList()) DestroyNow(root);
@@ -49,7 +49,11 @@ namespace UnityEngine
 			foreach (var gameObject in Objects(true).ToList())
 				foreach (var script in gameObject.components.OfType<MonoBehaviour>().ToList())
 					if (gameObject.activeInHierarchy) script.Activate();
+			StartPending();
 		}
+
+		/// <summary>Start for the scripts that have not had it; a new scene has them before any input comes.</summary>
+		static void StartPending() { Each(s => !s.started, s => { s.started = true; Send(s, "Start"); }); }
 
 		/// <summary>Objects of the scene, roots in creation order, depth first.</summary>
 		internal static IEnumerable<GameObject> Objects(bool activeOnly)
@@ -78,7 +82,7 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.deltaTime = seconds * Time.timeScale;
 			now += Time.deltaTime;
-			Each(s => !s.started, s => { s.started = true; Send(s, "Start"); });
+			StartPending();
 			Each(s => s.started, s => Send(s, "FixedUpdate"));
 			Each(s => s.started, s => Send(s, "Update"));
 			foreach (var invoke in invokes.ToList())
