@@ -100,7 +100,7 @@ public static partial class Program
 	static void Runner()
 	{
 		Make(null, "SetUp", typeof(DontDestroySetUP));
-		var camera = Tagged(Make(null, "Main Camera", typeof(Camera), typeof(AudioSource), typeof(Animator), typeof(gamemanager), typeof(PlayerPower),
+		var camera = Tagged(Make(null, "Main Camera", typeof(Camera), typeof(AudioSource), typeof(AudioListener), typeof(Animator), typeof(gamemanager), typeof(PlayerPower),
 			typeof(Spectrum), typeof(CameraFilterPack_Blur_Bloom), typeof(CameraFilterPack_Blur_Focus)), "MainCamera");
 		camera.GetComponent<AudioSource>().clip = AudioClip.Create("Menu", 30000, 1, 1000, false);
 		camera.GetComponent<AudioSource>().loop = true;

@@ -64,7 +64,7 @@ public class BoostAI : MonoBehaviour {
 		if (GameObject.Find ("Player") != null) {
 
 			Vector2 A = new Vector2 (transform.position.x, 0);
-			Vector2 B = new Vector2 (GameObject.Find ("Player").transform.position.y, 0);
+			Vector2 B = new Vector2 (GameObject.Find ("Player").transform.position.x, 0);
 			
 			Distance = Vector2.Distance (A, B);
 

@@ -81,7 +81,7 @@ public class PlayerMovement : MonoBehaviour {
             {
                 boost = true;
 
-                if (this.gameObject.transform.root.gameObject.name != "EyeClone") {
+                if (this.gameObject.transform.root.gameObject.name != "EyeClone(Clone)") {
                     GameObject.Find("Power Bar").GetComponent<Image>().fillAmount = GameObject.Find("Power Bar").GetComponent<Image>().fillAmount - 0.4f;
                 }
             }

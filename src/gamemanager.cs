@@ -509,9 +509,15 @@ public class gamemanager : MonoBehaviour {
 		}		
 	}
 	private void SfxON(){
+		
+		PlayerPrefs.SetInt("Sounds", 0);
+		AudioListener.volume = 1;
 	}
 	
 	private void SfxOFF(){
+		
+		PlayerPrefs.SetInt("Sounds", 1);
+		AudioListener.volume = 0;
 	}
 	
 	public void Graphics(){

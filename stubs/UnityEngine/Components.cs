@@ -42,9 +42,12 @@ namespace UnityEngine
 
 	public enum FFTWindow { Rectangular }
 
-	public static class AudioListener
+	/// <summary>The camera's listener; its volume is the game's master volume.</summary>
+	public class AudioListener : Behaviour
 	{
 		public static float volume = 1;
+
+		internal override string Describe() { return $"listener volume {volume:0.00}"; }
 
 		/// <summary>No sound is played here, so the spectrum is all zeros.</summary>
 		public static void GetSpectrumData(float[] samples, int channel, FFTWindow window) { System.Array.Clear(samples, 0, samples.Length); }

@@ -27,7 +27,7 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t) { if (obj) Host.destroys.Add((obj, Host.now + t)); }
 		public static void DontDestroyOnLoad(Object obj) { (obj as Component)?.gameObject.transform.root.gameObject.Keep(); (obj as GameObject)?.transform.root.gameObject.Keep(); }
 
-		public static Object FindObjectOfType(Type type) { return Host.Objects(true).SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType); }
+		public static Object FindObjectOfType(Type type) { return Host.First(g => g.components.Exists(type.IsInstanceOfType), true)?.components.Find(type.IsInstanceOfType); }
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
 		public static Object Instantiate(Object original) { return Instantiate(original, ((GameObject)original).transform.position, ((GameObject)original).transform.rotation); }
@@ -142,7 +142,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			if (!name.Contains('/')) return Host.Objects(true).FirstOrDefault(g => g.name == name);
+			if (!name.Contains('/')) return Host.First(g => g.name == name, true);
 			var parts = name.Split('/');
 			var found = Host.roots.FirstOrDefault(g => g.activeSelf && g.name == parts[0])?.transform;
 			foreach (var part in parts.Skip(1)) found = found?.Find(part);

@@ -56,7 +56,7 @@ namespace UnityEngine
 
 		public static Camera main
 		{
-			get { return Host.Objects(true).Where(g => g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); }
+			get { return Host.First(g => g.tag == "MainCamera" && g.GetComponent<Camera>() != null && g.GetComponent<Camera>().enabled, true)?.GetComponent<Camera>(); }
 		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(new Vector3(position.x / Screen.width, position.y / Screen.height, position.z)); }

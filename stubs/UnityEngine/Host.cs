@@ -53,29 +53,46 @@ namespace UnityEngine
 		}
 
 		/// <summary>Start for the scripts that have not had it; a new scene has them before any input comes.</summary>
-		static void StartPending() { Each(s => !s.started, s => { s.started = true; Send(s, "Start"); }); }
+		static void StartPending() { Each(Scripts(), s => !s.started, s => { s.started = true; Send(s, "Start"); }); }
 
 		/// <summary>Objects of the scene, roots in creation order, depth first.</summary>
-		internal static IEnumerable<GameObject> Objects(bool activeOnly)
+		internal static List<GameObject> Objects(bool activeOnly)
 		{
 			var found = new List<GameObject>();
-			void Walk(GameObject g)
-			{
-				if (activeOnly && !g.activeSelf) return;
-				found.Add(g);
-				foreach (var child in g.transform.children) Walk(child.gameObject);
-			}
-			foreach (var root in roots) Walk(root);
+			First(g => { found.Add(g); return false; }, activeOnly);
 			return found;
+		}
+
+		/// <summary>The first object of the scene, in the order of Objects, that matches.</summary>
+		internal static GameObject First(Func<GameObject, bool> match, bool activeOnly)
+		{
+			GameObject Walk(GameObject g)
+			{
+				if (activeOnly && !g.activeSelf) return null;
+				if (match(g)) return g;
+				foreach (var child in g.transform.children)
+				{
+					var found = Walk(child.gameObject);
+					if (found != null) return found;
+				}
+				return null;
+			}
+			foreach (var root in roots)
+			{
+				var found = Walk(root);
+				if (found != null) return found;
+			}
+			return null;
 		}
 
 		static bool Runs(MonoBehaviour script) { return !script.destroyed && script.enabled && script.gameObject.activeInHierarchy; }
 
-		static void Each(Func<MonoBehaviour, bool> which, Action<MonoBehaviour> act)
+		static void Each(List<MonoBehaviour> scripts, Func<MonoBehaviour, bool> which, Action<MonoBehaviour> act)
 		{
-			foreach (var script in Objects(true).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList())
-				if (Runs(script) && which(script)) act(script);
+			foreach (var script in scripts) if (Runs(script) && which(script)) act(script);
 		}
+
+		static List<MonoBehaviour> Scripts() { return Objects(true).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList(); }
 
 		public static void Frame(float seconds)
 		{
@@ -83,8 +100,9 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			now += Time.deltaTime;
 			StartPending();
-			Each(s => s.started, s => Send(s, "FixedUpdate"));
-			Each(s => s.started, s => Send(s, "Update"));
+			var scripts = Scripts();
+			Each(scripts, s => s.started, s => Send(s, "FixedUpdate"));
+			Each(scripts, s => s.started, s => Send(s, "Update"));
 			foreach (var invoke in invokes.ToList())
 				while (!invoke.dead && !invoke.owner.destroyed && now >= invoke.next)
 				{
@@ -201,7 +219,7 @@ namespace UnityEngine
 		public static GameObject Named(string path)
 		{
 			var parts = path.Split('/');
-			var found = Objects(false).FirstOrDefault(g => g.name == parts[0])?.transform;
+			var found = First(g => g.name == parts[0], false)?.transform;
 			foreach (var part in parts.Skip(1)) found = found?.Find(part);
 			return found?.gameObject;
 		}
