@@ -122,11 +122,13 @@ public static partial class Program
 		if (target) Console.WriteLine(Host.Describe(target));
 	}
 
-	/// <summary>A new object under parent (null for a root) with these components.</summary>
+	/// <summary>A new object under parent (null for a root), where the parent is, with these components.</summary>
 	static GameObject Make(GameObject parent, string name, params Type[] types)
 	{
 		var made = new GameObject(name, types);
-		if (parent) made.transform.parent = parent.transform;
+		if (!parent) return made;
+		made.transform.parent = parent.transform;
+		made.transform.position = parent.transform.position;
 		return made;
 	}
 

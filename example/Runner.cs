@@ -85,7 +85,9 @@ public static partial class Program
 		Skins(shot.GetComponent<TexAnimHandler>());
 		Host.Resource("Shot", shot);
 
-		var player2 = Tagged(Make(null, "Player2", typeof(MeshRenderer), typeof(Rigidbody), typeof(BoxCollider), typeof(PlayerMovement)), "Player");
+		// The ejected player keeps the skins: PlayerPower and UIBars look a TexAnimHandler up every frame.
+		var player2 = Tagged(Make(null, "Player2", typeof(MeshRenderer), typeof(Rigidbody), typeof(BoxCollider), typeof(PlayerMovement), typeof(TexAnimHandler)), "Player");
+		Skins(player2.GetComponent<TexAnimHandler>());
 		Make(player2, "Shield", typeof(SpriteRenderer));
 		Host.Resource("Player2", player2);
 	}

@@ -5,6 +5,12 @@ using System.Globalization;
 
 namespace UnityEngine
 {
+	static class Format
+	{
+		/// <summary>Two decimals, with no sign on a value that rounds to zero.</summary>
+		public static string Number(float value) { return value.ToString("0.00;-0.00;0.00", CultureInfo.InvariantCulture); }
+	}
+
 	public struct Vector3
 	{
 		public float x, y, z;
@@ -30,7 +36,7 @@ namespace UnityEngine
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
+		public override string ToString() { return $"({Format.Number(x)}, {Format.Number(y)}, {Format.Number(z)})"; }
 	}
 
 	public struct Vector2
@@ -47,7 +53,7 @@ namespace UnityEngine
 		public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
 		public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
 
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00})", x, y); }
+		public override string ToString() { return $"({Format.Number(x)}, {Format.Number(y)})"; }
 	}
 
 	public struct Quaternion
@@ -109,7 +115,7 @@ namespace UnityEngine
 			return new Color(from.r + (to.r - from.r) * t, from.g + (to.g - from.g) * t, from.b + (to.b - from.b) * t, from.a + (to.a - from.a) * t);
 		}
 
-		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:0.00}, {1:0.00}, {2:0.00}, {3:0.00})", r, g, b, a); }
+		public override string ToString() { return $"RGBA({Format.Number(r)}, {Format.Number(g)}, {Format.Number(b)}, {Format.Number(a)})"; }
 	}
 
 	public static class Mathf
