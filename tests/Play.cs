@@ -25,6 +25,14 @@ public static class Play
 	/// <summary>An endless run started from the menu, then these lines.</summary>
 	public static string Endless(params string[] lines) { return Run(new[] { "press \"Main Menu\"" }.Concat(lines).ToArray()); }
 
+	/// <summary>Earns diamonds in an endless run of so many frames, goes home, steps the skins with these presses and buys or selects one, then these lines.</summary>
+	public static string WithSkin(int frames, string[] steps, params string[] lines)
+	{
+		var earn = new[] { "press \"Main Menu\"", "frames " + frames, "collide Player \"Roboto(Clone)\"", "press \"Retry Panel/Home\"", "frames 2" };
+		var select = new[] { "press \"TextName/Change\"", "frames 40" };
+		return Run(earn.Concat(steps.Select(step => "press \"Cube Panel/" + step + " Skin\"")).Concat(select).Concat(lines).ToArray());
+	}
+
 	/// <summary>The lines of the output that start so: an object shown ("Player:") or the PlayerPrefs ("prefs:").</summary>
 	public static string[] All(string output, string start) { return output.Split('\n').Where(l => l.StartsWith(start)).ToArray(); }
 
