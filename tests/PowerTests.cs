@@ -15,10 +15,11 @@ public class PowerTests
 	[Fact]
 	public void BeamFiresWhileHeldAndLocksBelowAQuarterForThreeSeconds()
 	{
-		string output = Play.WithSkin(3100, new[] { "Next" }, "press \"Main Menu\"", "frames 2", "hold Special", "frames 5", "show Player/Beam", "frames 40", "show \"Power Bar\"",
+		string output = Play.WithSkin(3100, new[] { "Next" }, "press \"Main Menu\"", "frames 2", "hold Special", "frames 5", "show Player/Beam", "show Player/Beam/Target", "frames 40", "show \"Power Bar\"",
 			"frames 5", "show Player/Beam", "let Special", "frames 200", "hold Special", "frames 1", "show Player/Beam");
 		string[] beam = Play.All(output, "Beam:");
 		Assert.Contains("BoxCollider on; scripts [LightningBolt]", beam[0]);
+		Assert.Contains("Target: active True; position (1.41, 0.00, 0.00)", output);
 		Assert.Contains("colour RGBA(1.00, 0.00, 0.47, 1.00)", Play.Last(output, "Power Bar:"));
 		Assert.Contains("BoxCollider off", beam[1]);
 		Assert.Contains("BoxCollider on", beam[2]);

@@ -227,7 +227,7 @@ namespace UnityEngine
 		/// <summary>An object's state for the host's show line.</summary>
 		public static string Describe(GameObject g)
 		{
-			var parts = new List<string> { "active " + g.activeInHierarchy, "position " + g.transform.position };
+			var parts = new List<string> { "active " + g.activeInHierarchy, "position " + g.transform.position, "rotation " + g.transform.rotation };
 			foreach (var component in g.components.Skip(1))
 			{
 				string state = component.Describe();

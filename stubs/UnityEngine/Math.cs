@@ -99,6 +99,8 @@ namespace UnityEngine
 			float m = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
 			return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
 		}
+
+		public override string ToString() { return $"({Format.Number(x)}, {Format.Number(y)}, {Format.Number(z)}, {Format.Number(w)})"; }
 	}
 
 	public struct Color
