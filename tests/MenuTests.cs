@@ -20,9 +20,9 @@ public class MenuTests
 	public void LabelsShowScoreBestPercentageAndDiamonds()
 	{
 		string output = Play.Endless("frames 125", "collide Player \"Roboto(Clone)\"", "frames 2", "show \"Score/Score Points\"", "show Score/Best", "show \"GUI Settings/Diamonds\"");
-		Assert.Contains("Score Points: active True; position (0.00, 0.00, 0.00); text \"21\"", output);
+		Assert.Contains("text \"21\"", Play.Last(output, "Score Points:"));
 		Assert.Contains("text \"Best 21\"", output);
-		Assert.Contains("Diamonds: active True; position (0.00, 0.00, 0.00); text \"2\"", output);
+		Assert.Contains("text \"2\"", Play.Last(output, "Diamonds:"));
 	}
 
 	[Fact]

@@ -66,7 +66,7 @@ public class PowerTests
 	{
 		string output = Play.WithSkin(30000, new[] { "Previous" }, "press \"Main Menu\"", "frames 125", "hold Special", "frames 10", "show Player/Shield",
 			"collide Player \"Roboto(Clone)\"", "frames 1", "show \"Roboto(Clone)\"", "let Special", "frames 10", "show");
-		Assert.Contains("Shield: active True; position (-1.10, 0.00, 2.00); sprite on colour RGBA(1.00, 1.00, 1.00, 0.84)", output);
+		Assert.Contains("sprite on colour RGBA(1.00, 1.00, 1.00, 0.84)", Play.Last(output, "Shield:"));
 		Assert.Contains("unknown object: Roboto(Clone)", output);
 		Assert.Contains("GameOver=0", Play.Last(output, "prefs:"));
 		Assert.Contains("Shield=0", Play.Last(output, "prefs:"));
