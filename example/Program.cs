@@ -16,7 +16,9 @@ public static partial class Program
 		UnityEngine.Random.InitState(0);
 		Input.mousePosition = new Vector3(Screen.width / 2, Screen.height / 2, 0);
 		Assets();
+		BallAssets();
 		Host.Scene(0, Runner);
+		Host.Scene(1, ConnectBalls);
 		Host.Load(args.Length > 0 ? int.Parse(args[0]) : 0);
 		string line;
 		while ((line = Console.ReadLine()) != null)
