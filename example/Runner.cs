@@ -77,15 +77,15 @@ public static partial class Program
 		}
 		Host.Resource("Roboto", Tagged(Make(null, "Roboto", typeof(MeshRenderer), typeof(Rigidbody), typeof(BoxCollider), typeof(EnemyMovement)), "Cubes2"));
 
+		// Copies of the player keep the skins: PlayerPower and UIBars look a TexAnimHandler up every frame, after the scene's Player is gone too.
 		var eyeClone = Make(null, "EyeClone");
-		Tagged(Make(eyeClone, "Player", typeof(MeshRenderer), typeof(Rigidbody), typeof(BoxCollider), typeof(PlayerMovement)), "Player");
+		Skins(Tagged(Make(eyeClone, "Player", typeof(MeshRenderer), typeof(Rigidbody), typeof(BoxCollider), typeof(PlayerMovement), typeof(TexAnimHandler)), "Player").GetComponent<TexAnimHandler>());
 		Host.Resource("EyeClone", eyeClone);
 
 		var shot = Tagged(Make(null, "Shot", typeof(MeshRenderer), typeof(Rigidbody), typeof(BoxCollider), typeof(TexAnimHandler), typeof(DestroyObjectSec)), "Spike");
 		Skins(shot.GetComponent<TexAnimHandler>());
 		Host.Resource("Shot", shot);
 
-		// The ejected player keeps the skins: PlayerPower and UIBars look a TexAnimHandler up every frame.
 		var player2 = Tagged(Make(null, "Player2", typeof(MeshRenderer), typeof(Rigidbody), typeof(BoxCollider), typeof(PlayerMovement), typeof(TexAnimHandler)), "Player");
 		Skins(player2.GetComponent<TexAnimHandler>());
 		Make(player2, "Shield", typeof(SpriteRenderer));

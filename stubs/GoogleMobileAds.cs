@@ -1,6 +1,6 @@
 // Stand-in for the mobile ad service's API (GoogleMobileAds.Api) that AdmobManager calls. No ad is
-// fetched or shown: a load gives a blank ad at once and raises OnAdLoaded; Show raises OnAdOpening
-// and OnAdClosed, after which the ad is no longer loaded.
+// fetched or shown: a load gives a blank ad at once and raises OnAdLoaded (a load never fails here);
+// Show raises OnAdOpening and OnAdClosed, after which the ad is no longer loaded.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -29,10 +29,9 @@ namespace GoogleMobileAds.Api
 
 	public class InterstitialAd
 	{
-		readonly string adUnitId;
 		bool loaded;
 
-		public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
+		public InterstitialAd(string adUnitId) { }
 
 		public event EventHandler<EventArgs> OnAdLoaded;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
@@ -42,7 +41,6 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request)
 		{
-			if (request == null) { OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "no request for " + adUnitId }); return; }
 			loaded = true;
 			OnAdLoaded?.Invoke(this, EventArgs.Empty);
 		}

@@ -29,7 +29,7 @@ public class PowerTests
 	public void EyeSpawnsFiveClonesCountedAsLivesAndClonesBoostForFree()
 	{
 		string output = Play.WithSkin(6000, new[] { "Next", "Next" }, "press \"Main Menu\"", "frames 2", "button Special", "frames 1", "show \"Power Bar/6\"",
-			"frames 700", "show \"Power Bar\"", "button Boost", "show \"Power Bar\"", "collide \"EyeClone(Clone)/Player\" \"Roboto(Clone)\"", "frames 2", "show");
+			"frames 700", "show \"Power Bar\"", "button Boost", "show \"Power Bar\"", "collide Player \"Roboto(Clone)\"", "frames 2", "show");
 		Assert.Contains("Life=6", output);
 		Assert.Contains("6: active True", output);
 		string[] bar = Play.All(output, "Power Bar:");

@@ -144,7 +144,7 @@ namespace UnityEngine
 		public Vector2 velocity;
 		public float mass = 1;
 
-		public void AddForce(Vector2 force) { velocity = new Vector2(velocity.x + force.x * 0.02f / mass, velocity.y + force.y * 0.02f / mass); }
+		public void AddForce(Vector2 force) { velocity += force * (0.02f / mass); }
 
 		internal override string Describe() { return "velocity " + velocity; }
 	}

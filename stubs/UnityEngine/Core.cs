@@ -25,7 +25,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
 		public static void Destroy(Object obj, float t) { if (obj) Host.destroys.Add((obj, Host.now + t)); }
-		public static void DontDestroyOnLoad(Object obj) { (obj as Component)?.gameObject.transform.root.gameObject.Keep(); (obj as GameObject)?.transform.root.gameObject.Keep(); }
+		public static void DontDestroyOnLoad(Object obj) { (obj as GameObject ?? ((Component)obj).gameObject).transform.root.gameObject.kept = true; }
 
 		public static Object FindObjectOfType(Type type) { return Host.First(g => g.components.Exists(type.IsInstanceOfType), true)?.components.Find(type.IsInstanceOfType); }
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
@@ -102,8 +102,6 @@ namespace UnityEngine
 		public Transform transform { get { return (Transform)components[0]; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-
-		internal void Keep() { kept = true; }
 
 		public Component AddComponent(Type type)
 		{

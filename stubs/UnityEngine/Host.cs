@@ -46,7 +46,7 @@ namespace UnityEngine
 			scenes[index]();
 			loadedScene = index;
 			live = true;
-			foreach (var gameObject in Objects(true).ToList())
+			foreach (var gameObject in Objects(true))
 				foreach (var script in gameObject.components.OfType<MonoBehaviour>().ToList())
 					if (gameObject.activeInHierarchy) script.Activate();
 			StartPending();
@@ -107,7 +107,6 @@ namespace UnityEngine
 				while (!invoke.dead && !invoke.owner.destroyed && now >= invoke.next)
 				{
 					invoke.next += invoke.rate;
-					invoke.dead = invoke.rate <= 0;
 					Send(invoke.owner, invoke.method);
 				}
 			invokes.RemoveAll(i => i.dead || i.owner.destroyed);
@@ -215,7 +214,7 @@ namespace UnityEngine
 			else { SendAll(a, "OnTriggerEnter", b.GetComponent<Collider>()); SendAll(b, "OnTriggerEnter", a.GetComponent<Collider>()); }
 		}
 
-		/// <summary>Every object of the scene (or, by name, the one named) that is still there.</summary>
+		/// <summary>The object of the scene at this name or path from a root, active or not.</summary>
 		public static GameObject Named(string path)
 		{
 			var parts = path.Split('/');
