@@ -70,7 +70,7 @@ namespace UnityEngine
 
 		static object Remap(object value, Dictionary<object, object> map)
 		{
-			if (value is Array array && !(value is byte[]))
+			if (value is Array array)
 			{
 				var copy = (Array)array.Clone();
 				for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map), i);
@@ -147,7 +147,7 @@ namespace UnityEngine
 			return found != null && found.gameObject.activeInHierarchy ? found.gameObject : null;
 		}
 
-		public static GameObject[] FindGameObjectsWithTag(string tag) { return Host.Objects(true).Where(g => g.tag == tag).ToArray(); }
+		public static GameObject[] FindGameObjectsWithTag(string tag) { return Host.Objects().Where(g => g.tag == tag).ToArray(); }
 	}
 
 	public class Component : Object

@@ -26,9 +26,6 @@ namespace UnityEngine
 		internal static int? pendingScene;
 		internal static int loadedScene;
 
-		/// <summary>Exceptions written to the console so far.</summary>
-		public static int Errors { get; private set; }
-
 		public static void Scene(int index, Action build) { scenes[index] = build; }
 
 		/// <summary>Serves an asset to Resources.Load; a GameObject becomes a prefab, never part of a scene.</summary>
@@ -46,7 +43,7 @@ namespace UnityEngine
 			scenes[index]();
 			loadedScene = index;
 			live = true;
-			foreach (var gameObject in Objects(true))
+			foreach (var gameObject in Objects())
 				foreach (var script in gameObject.components.OfType<MonoBehaviour>().ToList())
 					if (gameObject.activeInHierarchy) script.Activate();
 			StartPending();
@@ -55,11 +52,11 @@ namespace UnityEngine
 		/// <summary>Start for the scripts that have not had it; a new scene has them before any input comes.</summary>
 		static void StartPending() { Each(Scripts(), s => !s.started, s => { s.started = true; Send(s, "Start"); }); }
 
-		/// <summary>Objects of the scene, roots in creation order, depth first.</summary>
-		internal static List<GameObject> Objects(bool activeOnly)
+		/// <summary>The active objects of the scene, roots in creation order, depth first.</summary>
+		internal static List<GameObject> Objects()
 		{
 			var found = new List<GameObject>();
-			First(g => { found.Add(g); return false; }, activeOnly);
+			First(g => { found.Add(g); return false; }, true);
 			return found;
 		}
 
@@ -92,7 +89,7 @@ namespace UnityEngine
 			foreach (var script in scripts) if (Runs(script) && which(script)) act(script);
 		}
 
-		static List<MonoBehaviour> Scripts() { return Objects(true).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList(); }
+		static List<MonoBehaviour> Scripts() { return Objects().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList(); }
 
 		public static void Frame(float seconds)
 		{
@@ -178,7 +175,6 @@ namespace UnityEngine
 		/// <summary>Writes an exception to the console as Unity does; the frame goes on.</summary>
 		public static void Report(Exception e)
 		{
-			Errors++;
 			Console.WriteLine(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
 		}
 
