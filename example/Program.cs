@@ -103,7 +103,10 @@ public static partial class Program
 		var target = Named(name);
 		if (!target) return;
 		var button = target.GetComponent<Button>();
-		if (button == null || !target.activeInHierarchy || !button.enabled || !button.interactable) Console.WriteLine("press refused: " + name + " is not an enabled, interactable button");
+		var parent = target.transform.parent;
+		while (parent && (parent.GetComponent<Button>() == null || parent.GetComponent<Button>().enabled)) parent = parent.parent;
+		if (parent) Console.WriteLine("press refused: " + name + " is off screen, the Button of " + parent.name + " is disabled");
+		else if (button == null || !target.activeInHierarchy || !button.enabled || !button.interactable) Console.WriteLine("press refused: " + name + " is not an enabled, interactable button");
 		else button.onClick.Invoke();
 	}
 

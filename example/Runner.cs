@@ -51,6 +51,8 @@ public static partial class Program
 		Host.Resource("BoostCube", Make(null, "BoostCube", typeof(MeshRenderer), typeof(Rigidbody), typeof(BoxCollider), typeof(BoostAI)));
 
 		var lazer = Make(null, "Lazer", typeof(DestroyObjectSec), typeof(PositionStart));
+		lazer.GetComponent<PositionStart>().min = -0.5f;
+		lazer.GetComponent<PositionStart>().max = 1;
 		Obstacle(lazer, 10);
 		var portal = Make(lazer, "Portal 1", typeof(portal), typeof(BoxCollider));
 		Make(portal, "PortalBtn");
@@ -185,21 +187,24 @@ public static partial class Program
 		Off(Make(retry, "Percentage", typeof(Text), typeof(ScoreUpdate)));
 		Wire(Make(retry, "Home", typeof(Button)), manager.Home);
 		var pause = Off(Make(gui, "Pause"));
-		Wire(Make(pause, "Continue", typeof(Button)), manager.Continue);
+		Wire(Make(pause, "Continue", typeof(Button)), () => { manager.Continue(); pause.SetActive(false); });
 		Make(gui, "Heart 2");
 		Make(gui, "Diamonds", typeof(Text), typeof(DiamondsValue));
 
 		var panel = Make(null, "Cube Panel", typeof(Animator));
 		Off(Make(Make(panel, "Buble", typeof(Animator)), "Lock"));
-		Wire(Make(panel, "Next Skin", typeof(Button)), skins.NextSkin);
-		Wire(Make(panel, "Previous Skin", typeof(Button)), skins.PreviousSkin);
+		var nextSkin = Make(panel, "Next Skin", typeof(Button));
+		var previousSkin = Make(panel, "Previous Skin", typeof(Button));
 		Make(null, "Bubble Text", typeof(Text));
 		Make(null, "PowerUpTxt", typeof(Text));
 		var textName = Make(null, "TextName");
 		var change = Make(textName, "Change", typeof(Button));
 		Make(change, "Text", typeof(Text));
 		Wire(change, skins.SelectSkin);
-		Off(Make(textName, "Select"));
+		var select = Off(Make(textName, "Select"));
+		Action skinView = () => { menu.GetComponent<Button>().enabled = false; change.SetActive(true); select.SetActive(false); };
+		Wire(nextSkin, skins.NextSkin + skinView);
+		Wire(previousSkin, skins.PreviousSkin + skinView);
 
 		var levels = Make(null, "LvlsHolder");
 		for (int level = 1; level <= 16; level++)

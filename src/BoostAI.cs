@@ -122,6 +122,7 @@ public class BoostAI : MonoBehaviour {
 				GameObject.Find ("Main Camera").GetComponent<AudioSource> ().PlayOneShot(Resources.Load("Drop") as AudioClip);
 
 				col.gameObject.GetComponent<PlayerMovement> ().Life = 1;
+				PlayerPrefs.SetInt("Life", 1);
 				Destroy (gameObject);
 			} else {
 				col.gameObject.GetComponent<PlayerMovement> ().GameOver ();

@@ -557,6 +557,7 @@ public class gamemanager : MonoBehaviour {
 		Application.LoadLevel(Application.loadedLevel);
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt("Restart", 0);
+		PlayerPrefs.SetInt("RestartNext", 0);
 	}
 
 	public void Restart(){

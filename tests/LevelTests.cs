@@ -53,22 +53,27 @@ public class LevelTests
 	public void GameOverKeepsTheHighScoreFadesTheMusicAndSpaceRestarts()
 	{
 		string output = Play.Endless("frames 125", "collide Player \"Roboto(Clone)\"", "show Admob", "frames 1", "show \"Score/HighScorePanel\"", "show \"Power Bar\"", "key Space",
-			"frames 30", "show \"Main Camera\"", "key Space", "frames 1", "show \"Power Bar\"");
+			"frames 30", "show \"Main Camera\"", "frames 40", "show \"Main Camera\"", "key Space", "frames 1", "show \"Power Bar\"");
 		Assert.Contains("HandleAdOpened event received", output);
 		Assert.Contains("HighScorePanel: active True", output);
 		Assert.Contains("HighScore=21", output);
 		Assert.Contains("unknown object: Power Bar", output);
 		Assert.Contains("pitch 0.47 volume 0.47", output);
+		Assert.Contains("volume 0.00", Play.Last(output, "Main Camera:"));
 		Assert.Contains("Power Bar: active True", output);
 		Assert.Contains("GameOver=0", Play.Last(output, "prefs:"));
 	}
 
 	[Fact]
-	public void HomeGoesBackToTheMenu()
+	public void HomeGoesBackToTheMenuAndTheNextRetryRestartsTheEndlessRun()
 	{
-		string output = Play.Endless("frames 125", "collide Player \"Roboto(Clone)\"", "press \"Retry Panel/Home\"", "frames 2", "show \"Main Camera\"", "show");
+		string output = Play.Run("frames 1", "press \"Main Menu/Lvl 1\"", "frames 1730", "trigger Player Stuff/FinishLine", "press \"Retry Panel/Home\"", "frames 2", "show \"Main Camera\"", "show",
+			"press \"Main Menu\"", "frames 125", "collide Player \"Roboto(Clone)\"", "press \"Retry Panel/Retry Button\"", "frames 2", "show Score", "show ProgressBar");
 		Assert.Contains("clip Menu", output);
-		Assert.Contains("Restart=0", Play.Last(output, "prefs:"));
-		Assert.Contains("GameOver=0", Play.Last(output, "prefs:"));
+		Assert.Contains("GameOver=0", Play.All(output, "prefs:")[0]);
+		Assert.Contains("Restart=0", Play.All(output, "prefs:")[0]);
+		Assert.Contains("Score: active True", output);
+		Assert.Contains("ProgressBar: active False", output);
+		Assert.Contains("LvlSelected=0", Play.Last(output, "prefs:"));
 	}
 }

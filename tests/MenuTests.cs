@@ -28,9 +28,10 @@ public class MenuTests
 	[Fact]
 	public void PauseStopsTimeAndContinueResumesIt()
 	{
-		string output = Play.Endless("frames 3", "button Pause", "frames 10", "show", "show \"GUI Settings/Pause\"", "press \"GUI Settings/Pause/Continue\"", "frames 1", "show");
+		string output = Play.Endless("frames 3", "button Pause", "frames 10", "show", "show \"GUI Settings/Pause\"", "press \"GUI Settings/Pause/Continue\"", "frames 1", "show", "show \"GUI Settings/Pause\"");
 		Assert.Contains("time: scale 0.00 time 0.067", output);
 		Assert.Contains("Pause: active True", output);
 		Assert.Contains("time: scale 1.00 time 0.083", Play.Last(output, "time:"));
+		Assert.Contains("Pause: active False", output);
 	}
 }

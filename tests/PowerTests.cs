@@ -40,14 +40,19 @@ public class PowerTests
 	static float Fill(string line) { return float.Parse(line.Split("fill ")[1].Substring(0, 5), System.Globalization.CultureInfo.InvariantCulture); }
 
 	[Fact]
-	public void LifeGivesTwoLives()
+	public void LifeGivesTwoLivesAndABoostCubeCostsOne()
 	{
-		string output = Play.WithSkin(12000, new[] { "Next", "Next", "Next" }, "press \"Main Menu\"", "frames 125", "show", "collide Player \"Roboto(Clone)\"", "frames 1", "show \"Power Bar/2\"",
+		string output = Play.WithSkin(12000, new[] { "Next", "Next", "Next" }, "press \"Main Menu\"", "frames 1020", "show", "collide \"BoostCube(Clone)\" Player", "frames 1", "show \"Heart 2\"",
+			"collide Player \"Roboto(Clone)\"", "frames 1", "show", "press \"Retry Panel/Retry Button\"", "frames 125", "collide Player \"Roboto(Clone)\"", "frames 1", "show \"Power Bar/2\"",
 			"frames 200", "collide Player \"Roboto(Clone)\"", "frames 1", "show");
-		Assert.Contains("Life=2", Play.All(output, "prefs:")[0]);
+		string[] prefs = Play.All(output, "prefs:");
+		Assert.Contains("Life=2", prefs[0]);
+		Assert.Contains("Heart 2: active False", output);
+		Assert.Contains("GameOver=0 GameOverSpace=0 HighScore=2000 Life=1", prefs[1]);
+		Assert.Contains("GameOver=1", prefs[2]);
 		Assert.Contains("2: active False", output);
-		Assert.Contains("GameOver=0 GameOverSpace=0 HighScore=2000 Life=1", Play.All(output, "prefs:")[1]);
-		Assert.Contains("GameOver=1", Play.Last(output, "prefs:"));
+		Assert.Contains("GameOver=0 GameOverSpace=0 HighScore=2000 Life=1", prefs[3]);
+		Assert.Contains("GameOver=1", prefs[4]);
 	}
 
 	[Fact]

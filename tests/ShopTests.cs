@@ -22,12 +22,17 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void TooFewDiamondsShakesTheBubbleAndBuysNothing()
+	public void AnUnboughtSkinShakesTheBubbleAndStartsNoRunUntilAnOwnedOneIsChosen()
 	{
-		string output = Play.Run(Next, "press \"TextName/Change\"", "show \"Cube Panel/Buble\"", "show TextName/Change");
+		string output = Play.Run(Next, "press \"Main Menu\"", "press \"Main Menu/Lvl 1\"", "press \"TextName/Change\"", "show \"Cube Panel/Buble\"", "show TextName/Change",
+			"press \"Main Menu\"", "press \"Cube Panel/Previous Skin\"", "press \"TextName/Change\"", "press \"Main Menu\"", "frames 2", "show Score");
+		Assert.Contains("press refused: Main Menu/Lvl 1 is off screen", output);
 		Assert.Contains("triggers [Scale]", output);
 		Assert.Contains("Change: active True", output);
+		Assert.Equal(2, output.Split("press refused: Main Menu is not").Length - 1);
 		Assert.DoesNotContain("Skin1", output);
+		Assert.Contains("Score: active True", output);
+		Assert.Contains("CharacterSelect=0", Play.Last(output, "prefs:"));
 	}
 
 	[Fact]

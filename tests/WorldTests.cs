@@ -33,7 +33,7 @@ public class WorldTests
 		Assert.Contains("PortalBtnON: active True", output);
 		Assert.Contains("PortalBtn: active False", output);
 		Assert.Contains("BoxCollider off", Play.Last(output, "Electricity:"));
-		Assert.Contains("Target: active True; position (3.00, -0.97, 2.00)", output);
+		Assert.Contains("Target: active True; position (3.00, -0.96, 2.00)", output);
 		Assert.Contains("unknown object: Row2(Clone)/Cube 1", output);
 	}
 

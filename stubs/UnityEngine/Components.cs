@@ -24,7 +24,8 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool loop;
 		public float pitch = 1;
-		public float volume = 1;
+		float level = 1;
+		public float volume { get { return level; } set { level = Mathf.Clamp01(value); } }
 
 		public void Play() { played.Add(clip ? clip.name : "none"); }
 		public void PlayOneShot(AudioClip clip) { PlayOneShot(clip, 1); }
