@@ -24,7 +24,7 @@ public class FinishDist : MonoBehaviour {
 				once = false;
 			}
 			Distance = Vector2.Distance(target, pos);
-			GetComponent<Image>().fillAmount = ((Distance * -1)/(DistanceStart-1))+1;
+			GetComponent<Image>().fillAmount = ((Distance * -1)/DistanceStart)+1;
 		}
 		
 	}

@@ -48,7 +48,7 @@ public class PlayerMovement : MonoBehaviour {
             {
                 GetComponent<Rigidbody>().useGravity = true;
                 Quaternion s = Camera.main.transform.rotation;
-                Camera.main.transform.rotation = Quaternion.Lerp(s, Quaternion.Euler(new Vector3(0, 0, 360)), Time.time * 3);
+                Camera.main.transform.rotation = Quaternion.Lerp(s, Quaternion.Euler(new Vector3(0, 0, 360)), Time.deltaTime * 3);
         }
     }
 	
@@ -77,7 +77,7 @@ public class PlayerMovement : MonoBehaviour {
 
         if (CFInput.GetButtonDown("Boost") && boost == false)
         {
-            if (GameObject.Find("Power Bar").GetComponent<Image>().fillAmount > 0.4f)
+            if (GameObject.Find("Power Bar") && GameObject.Find("Power Bar").GetComponent<Image>().fillAmount > 0.4f)
             {
                 boost = true;
 

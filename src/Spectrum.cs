@@ -65,6 +65,6 @@ public class Spectrum : MonoBehaviour
 	
 		public void InstatiateEnemy ()
 		{
-				GameObject newCubeTrian = GameObject.Instantiate (Resources.Load ("Roboto") as GameObject, new Vector3 (transform.position.x + 3.0f, Random.Range (0, 1), 2.0f), Quaternion.Euler (new Vector3 (0, 0, 180))) as GameObject;
+				GameObject newCubeTrian = GameObject.Instantiate (Resources.Load ("Roboto") as GameObject, new Vector3 (transform.position.x + 3.0f, Random.Range (0f, 1f), 2.0f), Quaternion.Euler (new Vector3 (0, 0, 180))) as GameObject;
 		}
 }

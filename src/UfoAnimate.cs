@@ -11,6 +11,7 @@ public class UfoAnimate : MonoBehaviour {
 	bool turn = true;
 	public bool enter = true;
 	public bool teleportSuck;
+	bool suckStarted;
 	void Start () {
 		StartCoroutine ("TextureChange");
 		StartCoroutine ("EnableCollider");
@@ -134,8 +135,11 @@ public class UfoAnimate : MonoBehaviour {
 		if (teleportSuck && transform.Find ("UfoTeleport")) {
 			transform.Find ("UfoTeleport").GetComponent<SpriteRenderer> ().color = Color.Lerp (transform.Find ("UfoTeleport").GetComponent<SpriteRenderer> ().color, new Color (0, 0, 0, 0), Time.deltaTime);
 			transform.Find ("UfoTeleport").transform.Find ("Suck").GetComponent<ParticleSystem> ().enableEmission = false;
-			Destroy (GameObject.Find ("Power Bar"));
-			StartCoroutine ("DisableSuck");
+			if (!suckStarted) {
+				suckStarted = true;
+				Destroy (GameObject.Find ("Power Bar"));
+				StartCoroutine ("DisableSuck");
+			}
 		}
 		if (enter == true) {
 			transform.position = Vector3.Lerp (transform.position, new Vector3(-1.1f,transform.position.y,transform.position.z), Time.deltaTime * 2);

@@ -276,7 +276,7 @@ public class gamemanager : MonoBehaviour {
 			GameObject.Find("Power Bar").GetComponent<Image>().fillAmount = 0;
 		}
 		
-		if(PlayerPower.SlowMo && yieldSlowMo && GameStarted && PlayerPrefs.GetInt("GameOver") == 0 && GameObject.Find("Power Bar").GetComponent<Image>().fillAmount > 0)
+		if(PlayerPower.SlowMo && yieldSlowMo && GameStarted && PlayerPrefs.GetInt("GameOver") == 0 && Time.timeScale > 0 && GameObject.Find("Power Bar").GetComponent<Image>().fillAmount > 0)
 		{
 			if(CFInput.GetButton("Special"))
 			{  
@@ -292,7 +292,7 @@ public class gamemanager : MonoBehaviour {
 		}
 		if(PlayerPower.SlowMo)
 		{
-			if(GameStarted && PlayerPrefs.GetInt("GameOver") == 0 && GameObject.Find("Power Bar").GetComponent<Image>().fillAmount < 0.1f)
+			if(GameStarted && PlayerPrefs.GetInt("GameOver") == 0 && Time.timeScale > 0 && GameObject.Find("Power Bar").GetComponent<Image>().fillAmount < 0.1f)
 			{
 				GameObject.Find("Power Bar").GetComponent<Image>().color = new Color(255, 0, 0.47f);
 				

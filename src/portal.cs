@@ -16,7 +16,7 @@ public class portal : MonoBehaviour {
 	        }
 	    }
 		else if (name == "Portal 1") {
-			if(col.gameObject.name == "Player")
+			if(col.gameObject.name == "Player" && !pressed)
 			{
 				pressed = true;
 				StartCoroutine("LazerOff");

@@ -11,7 +11,7 @@ public class LevelTests
 		Assert.Contains("fill 0.033", Play.All(output, "ProgressBar:")[0]);
 		Assert.Contains("text \"3%\"", output);
 		Assert.Contains("FinishLine: active True", output);
-		Assert.Contains("fill 0.338", Play.Last(output, "Distance:"));
+		Assert.Contains("fill 0.431", Play.Last(output, "Distance:"));
 	}
 
 	[Fact]

@@ -59,11 +59,13 @@ public class PowerTests
 	public void SlowMoSlowsTimeWhileHeldAndDrainsTheBar()
 	{
 		string output = Play.WithSkin(24100, new[] { "Previous", "Previous" }, "press \"Main Menu\"", "frames 2", "hold Special", "frames 10", "show \"Main Camera\"",
-			"show \"Power Bar\"", "let Special", "frames 1", "show");
+			"show \"Power Bar\"", "let Special", "frames 1", "show", "button Pause", "frames 5", "show");
 		Assert.Contains("time: scale 0.40", output);
 		Assert.Contains("CameraFilterPack_Blur_Focus]", output);
 		Assert.Contains("fill 0.905", output);
-		Assert.Contains("time: scale 1.00", Play.Last(output, "time:"));
+		string[] time = Play.All(output, "time:");
+		Assert.Contains("time: scale 1.00", time[time.Length - 2]);
+		Assert.Contains("time: scale 0.00", time[time.Length - 1]);
 	}
 
 	[Fact]

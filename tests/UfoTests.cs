@@ -24,7 +24,7 @@ public class UfoTests
 	public void ACrashEjectsANewPlayer()
 	{
 		string output = Play.WithSkin(18000, Ufo, "press \"Main Menu\"", "frames 125", "button Special", "frames 90", "collide Player \"UFO Plane\"", "frames 100",
-			"collide \"UFO Plane\" \"Roboto(Clone)\"", "frames 200", "show Player", "show \"UFO Plane\"", "show \"Player2(Clone)\"");
+			"collide \"UFO Plane\" \"Roboto(Clone)\"", "frames 200", "button Boost", "show Player", "show \"UFO Plane\"", "show \"Player2(Clone)\"");
 		Assert.Contains("Player: active True; position (-1.10, 1.50, 2.00)", output);
 		Assert.Contains("BoxCollider on; scripts [PlayerMovement, TexAnimHandler]", output);
 		Assert.Contains("unknown object: UFO Plane", output);
