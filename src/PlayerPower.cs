@@ -23,8 +23,7 @@ public class PlayerPower : MonoBehaviour
 		private void Update ()
 		{
 				if (PlayerPrefs.GetInt ("GameOver") == 0) {
-						TexAnimHandler TexAnimHandler = (TexAnimHandler)FindObjectOfType (typeof(TexAnimHandler));
-						var powers = TexAnimHandler.Powers;
+						bool[] powers = FindObjectOfType<TexAnimHandler> ().Powers;
 						Fire = powers [0];
 						Beam = powers [1];
 						Eye = powers [2];
