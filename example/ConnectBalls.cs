@@ -1,4 +1,4 @@
-// Scene 1, connect the balls, and its prefabs (shared/SCENES.md).
+// Scene 1, connect the balls, and its prefabs.
 using UnityEngine;
 
 public static partial class Program

@@ -1,4 +1,4 @@
-// Scene 0, the runner, and the prefabs and placeholder assets its scripts load (shared/SCENES.md).
+// Scene 0, the runner, and the prefabs and placeholder assets its scripts load.
 using System;
 using UnityEngine;
 using UnityEngine.UI;

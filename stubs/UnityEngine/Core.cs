@@ -1,5 +1,5 @@
 // Stand-in for the core of the Unity engine: Object, GameObject, Component, Behaviour, MonoBehaviour,
-// Transform and RectTransform, written from how src/ calls them (see shared/ENGINE.md). Not Unity's code.
+// Transform and RectTransform, written from how src/ calls them. Not Unity's code.
 using System;
 using System.Collections;
 using System.Collections.Generic;
